@@ -1,0 +1,10 @@
+using System.Web;
+using QuanoMex.WebEngine;
+
+namespace QuanoMex.quadeVia.Templates
+{
+    [TemplatePackageAttribute]
+	public class ExtendedFieldTemplateMembers
+    {
+    }
+}
