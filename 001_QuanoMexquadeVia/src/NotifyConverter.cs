@@ -29,10 +29,8 @@ namespace QuanoMex.quadeVia
                     return new BirthdayNotify(Wrap);
                 case NotifyType.FriendNotify:
                     return new FriendNotify(Wrap);
-                // GroupInviteNotify records become ClubInviteNotify objects, not
-                // GroupInviteNotify.
                 case NotifyType.GroupInviteNotify:
-                    return new ClubInviteNotify(Wrap);
+                    return new GroupInviteNotify(Wrap);
                 case NotifyType.HailNotify:
                     return new HailNotify(Wrap);
                 case NotifyType.PostNotify:

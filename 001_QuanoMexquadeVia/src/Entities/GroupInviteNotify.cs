@@ -4,7 +4,7 @@ using QuanoMex.quadeVia.Enums;
 namespace QuanoMex.quadeVia.Entities
 {
     /// <summary>
-    /// NotifyConverter never builds this class, because it maps this type to ClubInviteNotify.
+    /// NotifyConverter builds this class for records of NotifyType.GroupInviteNotify.
     /// </summary>
     public class GroupInviteNotify : NotifyBase
     {

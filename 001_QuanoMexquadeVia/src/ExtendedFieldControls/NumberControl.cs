@@ -1,4 +1,5 @@
 using System.Web;
+using QuanoMex.quadeVia.Common;
 
 namespace QuanoMex.quadeVia.ExtendedFieldControls
 {
@@ -18,12 +19,12 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
             StringTable table = StringTable.Parse(attribute);
             if (table.ContainsKey("MinValue"))
             {
-                this.MinValue = StringUtil.GetInt(table["MinValue"], 0);
+                this.MinValue = Bbs3Globals.GetInt32(table["MinValue"], 0);
             }
 
             if (table.ContainsKey("MaxValue"))
             {
-                this.MaxValue = StringUtil.GetInt(table["MaxValue"], 0);
+                this.MaxValue = Bbs3Globals.GetInt32(table["MaxValue"], 0);
             }
         }
 

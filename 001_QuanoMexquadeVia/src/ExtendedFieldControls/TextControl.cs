@@ -1,4 +1,5 @@
 using System.Web;
+using QuanoMex.quadeVia.Common;
 
 namespace QuanoMex.quadeVia.ExtendedFieldControls
 {
@@ -17,7 +18,7 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
             StringTable table = StringTable.Parse(attribute);
             if (table.ContainsKey("MaxLength"))
             {
-                this.MaxLength = StringUtil.GetInt(table["MaxLength"], 0);
+                this.MaxLength = Bbs3Globals.GetInt32(table["MaxLength"], 0);
             }
         }
 

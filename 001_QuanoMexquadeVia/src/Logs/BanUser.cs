@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using QuanoMex.quadeVia;
 using QuanoMex.quadeVia.Logs;
-using QuanoMex.quadeVia.Configuration;
 using QuanoMex.quadeVia.Common;
 
 namespace QuanoMex.quadeVia.Logs
@@ -48,7 +47,7 @@ namespace QuanoMex.quadeVia.Logs
                 return string.Format("<a href=\"{0}\">{1}</a>屏蔽了用户<a href=\"{2}\">{3}</a> 。版块：{4} 屏蔽原因：{5}",
                     BbsRouter.GetUrl("space/" + OperatorID), WebUtility.HtmlEncode(OperatorName), BbsRouter.GetUrl("space/" + TargetID),
                     WebUtility.HtmlEncode(_targetUsername),
-                    ValidateUtil.HasItems(forumNames)?WebUtility.HtmlEncode(StringUtil.Join(forumNames))  :"整站屏蔽",
+                    ValidateUtil.HasItems(forumNames)?WebUtility.HtmlEncode(Bbs3Globals.JoinList(new List<string>(forumNames)))  :"整站屏蔽",
                     string.IsNullOrEmpty(_cause) ? "无" : WebUtility.HtmlEncode(_cause));
             }
         }
