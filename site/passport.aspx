@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="QuanoMex.Passport.Client.ClientInterface" %>
