@@ -421,6 +421,97 @@ namespace QuanoMex.quadeVia
             return status;
         }
 
+        /// <summary>
+        /// 获取主题所在的版块ID，主题不存在时为0
+        /// </summary>
+        public static int GetForumID(int threadID)
+        {
+            Thread thread = GetThread(threadID);
+            if (thread == null)
+                return 0;
+            return thread.ForumID;
+        }
+
+        /// <summary>
+        /// 获取帖子，不存在时为null
+        /// </summary>
+        public static Post GetPost(int postID)
+        {
+            List<Post> posts = GetPosts(new List<int>(new int[] { postID }));
+            if (posts.Count == 0)
+                return null;
+            return posts[0];
+        }
+
+        /// <summary>
+        /// 检查帖子的标题和内容：主题必须有标题，标题不能超过标题列的长度（256），内容不能为空
+        /// </summary>
+        private static CreateUpdatePostStatus validateCreateUpdatePost(ForumSettingItem setting, ForumPermissionSetNode permission, bool ignorePermission, bool isThread, bool isUpdate, ref Post post)
+        {
+            if (isThread && string.IsNullOrWhiteSpace(post.Subject))
+                return CreateUpdatePostStatus.InvalidSubject;
+
+            if (post.Subject != null && post.Subject.Length > 256)
+                return CreateUpdatePostStatus.InvalidSubjectLength;
+
+            if (string.IsNullOrWhiteSpace(post.Content))
+                return CreateUpdatePostStatus.InvalidContent;
+
+            return CreateUpdatePostStatus.Success;
+        }
+
+        /// <summary>
+        /// 检查主题能否修改：回收站中的主题不能修改
+        /// </summary>
+        private static CreateUpdatePostStatus validateUpdateThread(ForumSettingItem setting, ForumPermissionSetNode permission, ref Thread thread)
+        {
+            if (thread.ThreadStatus == ThreadStatus.Recycled)
+                return CreateUpdatePostStatus.ThreadRecycled;
+
+            return CreateUpdatePostStatus.Success;
+        }
+
+        /// <summary>
+        /// 处理帖子的附件。本程序没有上传文件的功能，帖子也没有附件，所以这里没有要处理的，
+        /// tempUploadFiles总是null（两处调用都处理了null的情况）
+        /// </summary>
+        private static CreateUpdatePostStatus ProcessAttachments(int userID, Post post, bool isUpdate, bool isThread, out TempUploadFileCollection tempUploadFiles)
+        {
+            tempUploadFiles = null;
+            return CreateUpdatePostStatus.Success;
+        }
+
+        /// <summary>
+        /// 帖子保存后的处理：清除发帖数有变化的用户的缓存
+        /// </summary>
+        private static bool ProcessPostContentAttachTag(int postID, Post post, List<int> postUserIDs, Dictionary<string, int> userExtendedFieldPostCountChange)
+        {
+            BOBase<UserBO>.Instance.RemoveUsersCache(postUserIDs);
+            return true;
+        }
+
+        /// <summary>
+        /// 清除这些帖子的作者的缓存，使其资料重新读取
+        /// </summary>
+        private static void UpdatePostsUsersProfile(List<Post> posts)
+        {
+            List<int> userIDs = new List<int>();
+            foreach (Post post in posts)
+            {
+                if (!userIDs.Contains(post.UserID))
+                    userIDs.Add(post.UserID);
+            }
+            BOBase<UserBO>.Instance.RemoveUsersCache(userIDs);
+        }
+
+        /// <summary>
+        /// 获取在这些主题中发表过帖子的用户ID
+        /// </summary>
+        private static List<int> GetPostUserIDsFormThreads(List<int> threadIDs)
+        {
+            return DaoBase<PostDao>.Instance.GetPostUserIDsFormThreads(threadIDs);
+        }
+
         #endregion
 
         #region DeleteUnApproved
@@ -453,9 +544,26 @@ namespace QuanoMex.quadeVia
             }
             return DeleteStatus.Success;
         }
+
+        /// <summary>
+        /// 获取主题及其全部帖子（含未审核的），按帖子ID排序
+        /// </summary>
+        public static void GetUnapprovedPostThread(int threadID, int pageIndex, int pageSize, out Thread thread, out List<Post> posts, out int postCount)
+        {
+            thread = GetThread(threadID);
+            posts = DaoBase<PostDao>.Instance.GetPosts(threadID, false, 0, pageIndex, pageSize, out postCount);
+        }
         #endregion
 
         #region Delete Posts
+        /// <summary>
+        /// 按ID获取帖子，不存在的不在其中
+        /// </summary>
+        public static List<Post> GetPosts(List<int> postIDs)
+        {
+            return DaoBase<PostDao>.Instance.GetPosts(postIDs);
+        }
+
         public static DeleteStatus DeletePosts(List<int> postIDs)
         {
             List<Post> posts = GetPosts(postIDs);
@@ -735,6 +843,67 @@ namespace QuanoMex.quadeVia
         public static ActionStatus RecycleThreads(int forumID, List<int> threadIdentities)
         {
             return RecycleThreads(forumID, threadIdentities, false);
+        }
+
+        /// <summary>
+        /// 将版块中的主题移到回收站：检查权限，设为回收状态，清除缓存并记录日志
+        /// </summary>
+        public static ActionStatus RecycleThreads(int forumID, List<int> threadIdentities, bool ignorePermission)
+        {
+            Forum forum = ForumManager.GetForum(forumID);
+            if (forum == null)
+                return ActionStatus.UnknownError;
+
+            int userID = BOBase<UserBO>.Instance.GetUserID();
+
+            if (!ignorePermission)
+            {
+                foreach (Thread thread in GetThreads(threadIdentities))
+                {
+                    if (!forum.ManagePermission.Can(userID, ManageForumPermissionSetNode.ActionWithTarget.RecycleThreads, thread.PostUserID))
+                    {
+                        if (thread.PostUserID != userID)
+                            return ActionStatus.NoPermissionRecycleAnyThread;
+                        if (!forum.Permission.Can(userID, ForumPermissionSetNode.Action.RecycleOwnThread))
+                            return ActionStatus.NoPermissionRecycleOwnThread;
+                    }
+                }
+            }
+
+            if (!DaoBase<PostDao>.Instance.UpdateThreadsStatus(forumID, threadIdentities, ThreadStatus.Recycled))
+                return ActionStatus.UnknownError;
+
+            clearThreadsCache(threadIdentities);
+            tryClearGlobalStickyCache(threadIdentities);
+            clearTopThreadIdentitiesCache(forumID);
+            ForumManager.RemoveAllForumsCache();
+
+            LogManager.LogOperation(
+                new Topic_RecycleThreads(
+                userID,
+                BOBase<UserBO>.Instance.GetUser(userID).Name,
+                IPUtil.GetCurrentIP(),
+                forumID,
+                threadIdentities));
+
+            return ActionStatus.Success;
+        }
+
+        /// <summary>
+        /// 将主题按所在版块分组（版块ID，主题ID），不存在的主题不在其中
+        /// </summary>
+        public static Dictionary<int, List<int>> GetForumIDsThreadIDs(List<int> threadIdentities)
+        {
+            Dictionary<int, List<int>> forumIDsThreadIDs = new Dictionary<int, List<int>>();
+            foreach (Thread thread in GetThreads(threadIdentities))
+            {
+                if (thread.ThreadID == 0)
+                    continue;
+                if (!forumIDsThreadIDs.ContainsKey(thread.ForumID))
+                    forumIDsThreadIDs.Add(thread.ForumID, new List<int>());
+                forumIDsThreadIDs[thread.ForumID].Add(thread.ThreadID);
+            }
+            return forumIDsThreadIDs;
         }
 
         #endregion

@@ -4,8 +4,6 @@ using QuanoMex.quadeVia.DataAccess;
 using QuanoMex.quadeVia.Entities;
 using QuanoMex.quadeVia.Settings;
 using QuanoMex.quadeVia.Enums;
-using QuanoMex.quadeVia.Events.Args;
-using QuanoMex.quadeVia.Events;
 namespace QuanoMex.quadeVia
 {
 	/// <summary>
@@ -654,6 +652,11 @@ namespace QuanoMex.quadeVia
 			return threadIdentities;
 		}
 
+		/// <summary>
+		/// 全站全局置顶总数量缓存的同步锁
+		/// </summary>
+		private static readonly object GlobalStickyThreadCountLock = new object();
+
 		public static int GetGlobalStickyThreadCount(int forumID)
 		{
 			Dictionary<int, int> threadCounts;
@@ -1020,6 +1023,48 @@ namespace QuanoMex.quadeVia
 			out Thread thread, out List<Post> threadReplies, out int repliesCountForUser)
 		{
 			return GetThread(threadID, normalOnly, postUserID, pageIndex, pageSize, updateView, false, out thread, out threadReplies, out repliesCountForUser);
+		}
+
+		/// <summary>
+		/// 获取主题及其所有回复
+		/// </summary>
+		/// <param name="threadID">主题ID</param>
+		/// <param name="normalOnly">是否只获取状态正常的回复，否则加上屏蔽的</param>
+		/// <param name="postUserID">当normalOnly为false时，只返回浏览用户所有的屏蔽，否则所有</param>
+		/// <param name="pageIndex">帖子的页码，第1页为0</param>
+		/// <param name="pageSize">帖子的每页条数</param>
+		/// <param name="updateView">是否更新主题的浏览数</param>
+		/// <param name="ignorePermission">是否无视权限</param>
+		/// <param name="thread">输出主题，不存在或无权浏览时为null</param>
+		/// <param name="threadReplies">输出主题及主题回复，按照分页返回</param>
+		/// <param name="repliesCountForUser">输出的所有回复用户可查看的总数，考虑到屏蔽和删除的</param>
+		/// <returns></returns>
+		public static GetThreadStatus GetThread(int threadID, bool normalOnly, int postUserID, int pageIndex, int pageSize,
+			bool updateView, bool ignorePermission,
+			out Thread thread, out List<Post> threadReplies, out int repliesCountForUser)
+		{
+			threadReplies = new List<Post>();
+			repliesCountForUser = 0;
+
+			thread = GetThread(threadID);
+			if (thread == null)
+				return GetThreadStatus.NotExists;
+
+			if (!ignorePermission && !AllSettings.Current.ForumPermissionSet.Nodes.GetPermission(thread.ForumID).Can(UserBO.Instance.GetUserID(), ForumPermissionSetNode.Action.ViewThread))
+			{
+				thread = null;
+				return GetThreadStatus.NoPermissionViewThread;
+			}
+
+			threadReplies = DaoBase<PostDao>.Instance.GetPosts(threadID, normalOnly, postUserID, pageIndex, pageSize, out repliesCountForUser);
+
+			if (updateView)
+			{
+				DaoBase<PostDao>.Instance.UpdateThreadViews(threadID);
+				thread.TotalViews += 1;
+			}
+
+			return GetThreadStatus.Success;
 		}
 	}
 }
