@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using System.Collections.Generic;
+using QuanoMex.quadeVia.Common;
 using QuanoMex.quadeVia.Entities;
 using System.Text;
 
@@ -326,7 +327,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		{
 			Enums.CreateUpdateForumStatus retdata;
 
-			string _forumIdentities = StringUtil.Join(forumIdentities);
+			string _forumIdentities = Bbs3Globals.JoinList(forumIdentities);
 
 			SqlParameter[] parms ={
 									new SqlParameter("@ForumIdentities", SqlDbType.VarChar, 8000),
@@ -534,6 +535,33 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 				query.CommandType = CommandType.Text;
 				query.ExecuteNonQuery();
 			}
+		}
+
+		/// <summary>
+		/// 获取全部屏蔽用户
+		/// </summary>
+		/// <returns></returns>
+		public override List<ShieldedUser> GetAllShieldedUsers()
+		{
+			List<ShieldedUser> shieldedUsers = new List<ShieldedUser>();
+
+			using (SqlQuery query = new SqlQuery())
+			{
+				query.CommandText = "SELECT [ForumID], [UserID] FROM [bx_ShieldedUsers];";
+
+				using (XSqlDataReader reader = query.ExecuteReader())
+				{
+					while (reader.Read())
+					{
+						ShieldedUser shieldedUser = new ShieldedUser();
+						shieldedUser.ForumID = (int)reader["ForumID"];
+						shieldedUser.UserID = (int)reader["UserID"];
+						shieldedUsers.Add(shieldedUser);
+					}
+				}
+			}
+
+			return shieldedUsers;
 		}
 		#endregion
 
@@ -745,7 +773,7 @@ SELECT * FROM [bx_ThreadCatalogs] WHERE [ThreadCatalogName] IN(@Names);
 				orderList.Add(ftc.SortOrder);
 			}
 
-			string ftcIDs = StringUtil.Join(ftcIDList);
+			string ftcIDs = Bbs3Globals.JoinList(ftcIDList);
 
 			SqlParameter[] parms ={
 									new SqlParameter("@ForumID",SqlDbType.Int),
@@ -756,7 +784,7 @@ SELECT * FROM [bx_ThreadCatalogs] WHERE [ThreadCatalogName] IN(@Names);
 
 			parms[0].Value = forumID;
 			parms[1].Value = ftcIDs;
-			parms[2].Value = StringUtil.Join(orderList);
+			parms[2].Value = Bbs3Globals.JoinList(orderList);
 			parms[3].Direction = ParameterDirection.ReturnValue;
 
 			bool retval;
@@ -825,7 +853,7 @@ SELECT * FROM [bx_ThreadCatalogs] WHERE [ThreadCatalogName] IN(@Names);
 								   };
 
 			parms[0].Value = threadCatalogID;
-			parms[1].Value = StringUtil.Join(forumIDs);
+			parms[1].Value = Bbs3Globals.JoinList(forumIDs);
 			parms[2].Direction = ParameterDirection.ReturnValue;
 
 			try
