@@ -10,7 +10,10 @@ fcgi_port=$((port + 1))
 
 dotnet build "$root/QuanoMex.sln"
 mkdir -p "$site/bin" "$site/App_Data"
-cp "$root"/[0-9][0-9][0-9]_*/bin/Debug/net48/QuanoMex.*.dll "$site/bin/"
+# one cp per file: a part's output also holds the parts it references
+for dll in "$root"/[0-9][0-9][0-9]_*/bin/Debug/net48/QuanoMex.*.dll; do
+  cp "$dll" "$site/bin/"
+done
 
 run=$(mktemp -d)
 cat > "$run/nginx.conf" <<CONF
