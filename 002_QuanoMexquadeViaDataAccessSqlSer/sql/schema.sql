@@ -1,5 +1,5 @@
 -- quadeVia 论坛的 SQL Server 数据库：表、ForumDao 调用的存储过程和系统版块（SQL Server 2012 及以上）。
--- 在已创建的数据库 quadeVia 中执行，例如：sqlcmd -S localhost -E -d quadeVia -i schema.sql
+-- 在已创建的数据库 quadeVia 中执行，例如：sqlcmd -S localhost -E -d quadeVia -i schema.sql -f 65001
 -- 主题状态 ThreadStatus 以数字保存：1 正常，2 置顶，3 总置顶，4 回收站，5 未审核。
 -- 版块和版块中主题分类的主题数 TotalThreads 统计正常、置顶和总置顶的主题。
 -- 存储过程的 RETURN 值是调用者转换的状态：0 为成功，失败时为枚举中对应成员的数字。
@@ -98,6 +98,11 @@ SET IDENTITY_INSERT [bx_Forums] ON;
 INSERT INTO [bx_Forums]([ForumID], [ParentID], [CodeName], [ForumName]) VALUES(-1, 0, N'RecycleBin', N'回收站');
 INSERT INTO [bx_Forums]([ForumID], [ParentID], [CodeName], [ForumName]) VALUES(-2, 0, N'UnapproveThreads', N'未审核的主题');
 SET IDENTITY_INSERT [bx_Forums] OFF;
+DBCC CHECKIDENT ('bx_Forums', RESEED, 0);
+GO
+
+-- 用户 1：默认设置中的管理员。它是表中的第一行，所以ID为1
+INSERT INTO [bx_Users]([Username]) VALUES(N'admin');
 GO
 
 CREATE PROCEDURE [bx_GetAllForums]
@@ -134,11 +139,11 @@ CREATE PROCEDURE [bx_CreateForum]
 	@ForumType TINYINT,
 	@CodeName NVARCHAR(128),
 	@ForumName NVARCHAR(1024),
-	@Description NVARCHAR(MAX),
-	@Readme NTEXT,
-	@LogoUrl NVARCHAR(256),
-	@ThemeID NVARCHAR(64),
-	@Password NVARCHAR(64),
+	@Description NVARCHAR(MAX) = NULL,
+	@Readme NTEXT = NULL,
+	@LogoUrl NVARCHAR(256) = NULL,
+	@ThemeID NVARCHAR(64) = NULL,
+	@Password NVARCHAR(64) = NULL,
 	@PermissionSchemeID INT,
 	@PointSchemeID INT,
 	@ExtendedAttributes NTEXT,
@@ -169,11 +174,11 @@ CREATE PROCEDURE [bx_UpdateForum]
 	@ForumType TINYINT,
 	@CodeName NVARCHAR(128),
 	@ForumName NVARCHAR(1024),
-	@Description NVARCHAR(MAX),
-	@Readme NTEXT,
-	@LogoUrl NVARCHAR(256),
-	@ThemeID NVARCHAR(64),
-	@Password NVARCHAR(64),
+	@Description NVARCHAR(MAX) = NULL,
+	@Readme NTEXT = NULL,
+	@LogoUrl NVARCHAR(256) = NULL,
+	@ThemeID NVARCHAR(64) = NULL,
+	@Password NVARCHAR(64) = NULL,
 	@PermissionSchemeID INT,
 	@PointSchemeID INT,
 	@ExtendedAttributes NTEXT,
@@ -299,7 +304,7 @@ BEGIN
 END
 GO
 
--- 与同组（@GroupColumn = @GroupID）中排序值紧挨着的上一行（@IsUp = 1）或下一行交换排序值 SortOrder。
+-- 先把同组（@GroupColumn = @GroupID）按现在的顺序（SortOrder，再按ID列）重新编号，再与上一行（@IsUp = 1）或下一行交换排序值 SortOrder。
 -- 表名和列名由调用者给出，以 QUOTENAME 引用；值都以参数传入。返回 0 成功，1 没有这一行
 CREATE PROCEDURE [bx_Common_UpdateSortOrder]
 	@Identity INT,
@@ -315,6 +320,8 @@ BEGIN
 
 	SET @Sql = N'
 DECLARE @SortOrder INT, @OtherID INT, @OtherSortOrder INT;
+WITH [Renumbered] AS (SELECT [SortOrder], ROW_NUMBER() OVER (ORDER BY [SortOrder], {I}) AS [RowNumber] FROM {T} WHERE {G} = @GroupID)
+UPDATE [Renumbered] SET [SortOrder] = [RowNumber];
 SELECT @SortOrder = [SortOrder] FROM {T} WHERE {I} = @Identity AND {G} = @GroupID;
 SET @Found = CASE WHEN @SortOrder IS NULL THEN 0 ELSE 1 END;
 IF @IsUp = 1
@@ -346,7 +353,7 @@ GO
 -- 返回 CreateUpdateThreadCatalogStatus：0 成功，4 DuplicateCatalogName
 CREATE PROCEDURE [bx_CreateThreadCatalog]
 	@ThreadCatalogName NVARCHAR(64),
-	@LogoUrl NVARCHAR(512)
+	@LogoUrl NVARCHAR(512) = ''
 AS
 BEGIN
 	SET NOCOUNT ON;
@@ -362,7 +369,7 @@ GO
 CREATE PROCEDURE [bx_UpdateThreadCatalog]
 	@ThreadCatalogID INT,
 	@ThreadCatalogName NVARCHAR(64),
-	@LogoUrl NVARCHAR(512)
+	@LogoUrl NVARCHAR(512) = ''
 AS
 BEGIN
 	SET NOCOUNT ON;
