@@ -5,6 +5,7 @@ using QuanoMex.quadeVia;
 using QuanoMex.quadeVia.Entities;
 using QuanoMex.quadeVia.Enums;
 using QuanoMex.quadeVia.Errors;
+using QuanoMex.quadeVia.PointActions;
 using QuanoMex.quadeVia.Settings;
 using QuanoMex.WebEngine;
 using Xunit;
@@ -134,6 +135,7 @@ namespace QuanoMex.Tests
         [Fact]
         public void MemberDeletesOwnPostPaysItsPointsAndTheDeletionIsLogged()
         {
+            AllSettings.Current.PointSettings.ForumPoints[ForumPointType.DeleteOwnPosts] = -1;
             Login(2);
             Assert.Equal(DeleteStatus.Success, PostManager.DeletePosts(new List<int> { 51 }));
             Assert.Equal(new[] { "DeletePosts 1 5 51 2 False" }, Posts.Calls);
@@ -146,6 +148,7 @@ namespace QuanoMex.Tests
         public void ManagerDeletesSeveralUsersPostsAsOneLoggedOperation()
         {
             Users.Users[3].Points = 5;
+            AllSettings.Current.PointSettings.ForumPoints[ForumPointType.DeleteAnyPosts] = -1;
             Login(1);
             Assert.Equal(DeleteStatus.Success, PostManager.DeletePosts(1, 5, new List<int> { 51, 52 }));
             Assert.Equal(new[] { "DeletePosts 1 5 51,52 1 True" }, Posts.Calls);

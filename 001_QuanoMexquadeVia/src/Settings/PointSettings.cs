@@ -13,8 +13,8 @@ namespace QuanoMex.quadeVia.Settings
             ForumPoints = new Dictionary<ForumPointType, int>();
             ForumPoints.Add(ForumPointType.CreateThread, 2);
             ForumPoints.Add(ForumPointType.CreatePost, 1);
-            ForumPoints.Add(ForumPointType.DeleteOwnPosts, -1);
-            ForumPoints.Add(ForumPointType.DeleteAnyPosts, -1);
+            ForumPoints.Add(ForumPointType.DeleteOwnPosts, 0);
+            ForumPoints.Add(ForumPointType.DeleteAnyPosts, 0);
             MinPoints = 0;
         }
 
