@@ -877,6 +877,8 @@ namespace QuanoMex.quadeVia
             tryClearGlobalStickyCache(threadIdentities);
             clearTopThreadIdentitiesCache(forumID);
             ForumManager.RemoveAllForumsCache();
+            CacheUtil.Remove(Common.BbsConst.CacheKey_ThreadCatalogsInForums);
+            RemoveGlobalStickyThreadCountCache(forumID);
 
             LogManager.LogOperation(
                 new Topic_RecycleThreads(

@@ -326,14 +326,13 @@ SELECT DISTINCT [UserID] FROM [bx_Posts] WHERE [ThreadID] = @ThreadID
 		{
 			using (SqlQuery query = new SqlQuery())
 			{
-				query.CommandText = "UPDATE [bx_Threads] SET [ThreadStatus] = @ThreadStatus WHERE [ForumID] = @ForumID AND [ThreadID] IN (@ThreadIDs);" + UpdateForumCounts;
+				query.CommandText = "DECLARE @Updated INT;UPDATE [bx_Threads] SET [ThreadStatus] = @ThreadStatus WHERE [ForumID] = @ForumID AND [ThreadID] IN (@ThreadIDs);SET @Updated = @@ROWCOUNT;"
+					+ UpdateForumCounts + "SELECT @Updated;";
 				query.CreateParameter<int>("@ThreadStatus", (int)threadStatus, SqlDbType.TinyInt);
 				query.CreateParameter<int>("@ForumID", forumID, SqlDbType.Int);
 				query.CreateInParameter<int>("@ThreadIDs", threadIDs);
-				query.ExecuteNonQuery();
+				return ReadCount(query) > 0;
 			}
-
-			return true;
 		}
 
 		#endregion
@@ -405,19 +404,29 @@ SELECT @OldApproved, @UserID;";
 		}
 
 		/// <summary>
-		/// 删除帖子，并重新统计主题的回复数和最后回复时间
+		/// 删除帖子，并重新统计主题的回复数和最后回复时间；删除了主帖（ID最小的帖子）时删除整个主题并重新统计版块的主题数。没有帖子ID时不删除，为Success
 		/// </summary>
 		public override DeleteStatus DeletePosts(int forumID, int threadID, List<int> postIDs, int operatorUserID, bool isDeleteAnyPost)
 		{
+			if (postIDs.Count == 0)
+				return DeleteStatus.Success;
+
 			using (SqlQuery query = new SqlQuery())
 			{
-				query.CommandText = "DECLARE @Deleted INT;"
+				query.CommandText = "DECLARE @Deleted INT, @MainPostID INT;"
+					+ "SELECT @MainPostID = MIN([PostID]) FROM [bx_Posts] WHERE [ThreadID] = @ThreadID;"
 					+ "DELETE FROM [bx_Posts] WHERE [ForumID] = @ForumID AND [ThreadID] = @ThreadID AND [PostID] IN (@PostIDs)"
 					+ (isDeleteAnyPost ? ";" : " AND [UserID] = @OperatorUserID;") + @"
 SET @Deleted = @@ROWCOUNT;
-UPDATE [bx_Threads] SET [TotalReplies] = (SELECT COUNT(*) FROM [bx_Posts] WHERE [ThreadID] = @ThreadID) - 1,
-	[LastPostDate] = (SELECT MAX([CreateDate]) FROM [bx_Posts] WHERE [ThreadID] = @ThreadID)
-	WHERE [ThreadID] = @ThreadID AND @Deleted > 0 AND EXISTS(SELECT * FROM [bx_Posts] WHERE [ThreadID] = @ThreadID);
+IF @Deleted > 0 AND NOT EXISTS(SELECT * FROM [bx_Posts] WHERE [PostID] = @MainPostID)
+BEGIN
+	DELETE FROM [bx_Posts] WHERE [ThreadID] = @ThreadID;
+	DELETE FROM [bx_Threads] WHERE [ThreadID] = @ThreadID;" + UpdateForumCounts + @"
+END
+ELSE
+	UPDATE [bx_Threads] SET [TotalReplies] = (SELECT COUNT(*) FROM [bx_Posts] WHERE [ThreadID] = @ThreadID) - 1,
+		[LastPostDate] = (SELECT MAX([CreateDate]) FROM [bx_Posts] WHERE [ThreadID] = @ThreadID)
+		WHERE [ThreadID] = @ThreadID AND @Deleted > 0;
 SELECT @Deleted;";
 				query.CreateParameter<int>("@ForumID", forumID, SqlDbType.Int);
 				query.CreateParameter<int>("@ThreadID", threadID, SqlDbType.Int);
