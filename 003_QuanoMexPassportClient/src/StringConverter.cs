@@ -62,13 +62,20 @@ namespace QuanoMex.Passport.Client
 
             if (type.IsEnum)
             {
-                tResult = Enum.Parse(type, value, true);
-                converted = true;
+                try
+                {
+                    tResult = Enum.Parse(type, value, true);
+                    converted = true;
+                }
+                catch (ArgumentException) { }
+                catch (OverflowException) { }
             }
             else if (type == typeof(Guid))
             {
-                tResult = new Guid(value);
-                converted = true;
+                Guid _guid;
+                converted = Guid.TryParse(value, out _guid);
+                if (converted)
+                    tResult = _guid;
             }
             else
             {
