@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Web;
+using System.Web.Configuration;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -37,6 +38,7 @@ namespace QuanoMex.Passport.Client
                         }
                         catch
                         {
+                            Response.StatusCode = 400;
                             return; 
                         }
 
@@ -48,17 +50,25 @@ namespace QuanoMex.Passport.Client
 
         private static long LastInstructID = 0;
 
+        private static object locker = new object();
+
         /// <summary>
-        /// 接收来自用户中心的指令信息数据
+        /// 接收来自用户中心的指令信息数据，key 与设置 PassportKey 不同时不执行任何指令
         /// </summary>
         public void ReceiveInstruct(string key, InstructProxy[] instructs)
         {
+            if (key != WebConfigurationManager.AppSettings["PassportKey"])
+                return;
+
             foreach (InstructProxy instruct in instructs)
             {
-                if (LastInstructID >= instruct.InstructID)
-                    break;
+                lock (locker)
+                {
+                    if (LastInstructID >= instruct.InstructID)
+                        continue;
 
-                LastInstructID = instruct.InstructID;
+                    LastInstructID = instruct.InstructID;
+                }
 
                 InstructHandlerManager.ExecuteInstruct(key, instruct.InstructType, instruct.TargetID, instruct.CreateDateTime, instruct.Datas);
             }
