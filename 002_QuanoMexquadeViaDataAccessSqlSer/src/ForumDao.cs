@@ -106,7 +106,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		/// 获取论坛的帖子总数
 		/// </summary>
 		/// <param name="forumID">论坛ID</param>
-		/// <returns></returns>
+		/// <returns>帖子总数，失败时为 -1</returns>
 		public override int GetForumAllThreadsCount(int forumID)
 		{
 			SqlParameter prams = new SqlParameter("@ForumID", SqlDbType.Int);
@@ -119,7 +119,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 			}
 			catch
 			{
-				return 0;
+				return -1;
 			}
 		}
 		#endregion
@@ -357,7 +357,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		/// </summary>
 		/// <param name="forumID">论坛ID</param>
 		/// <param name="deleteCount">删除数目</param>
-		/// <returns>实际删除数目</returns>
+		/// <returns>实际删除数目，失败时为 -1</returns>
 		public override int DeleteForumThreads(int forumID, int deleteCount)
 		{
 			int retval;
@@ -379,7 +379,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 			}
 			catch
 			{
-				retval = 0;
+				retval = -1;
 			}
 
 			return retval;
@@ -391,7 +391,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		/// <param name="oldForumID">原论坛ID</param>
 		/// <param name="newForumID">新论坛ID</param>
 		/// <param name="moveCount">移动数量</param>
-		/// <returns>实际移动数目</returns>
+		/// <returns>实际移动数目，失败时为 -1</returns>
 		public override int MoveForumThreads(int oldForumID, int newForumID, int moveCount)
 		{
 			int retval;
@@ -415,7 +415,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 			}
 			catch
 			{
-				retval = 0;
+				retval = -1;
 			}
 
 			return retval;

@@ -32,7 +32,7 @@ namespace QuanoMex.quadeVia.DataAccess
         public abstract void ResetTodayPosts();
 
         /// <summary>
-        /// 获取版块的主题总数
+        /// 获取版块的主题总数，失败时为 -1
         /// </summary>
         public abstract int GetForumAllThreadsCount(int forumID);
 
@@ -67,12 +67,12 @@ namespace QuanoMex.quadeVia.DataAccess
         public abstract CreateUpdateForumStatus UpdateForumStatus(List<int> forumIdentities, ForumStatus forumStatus);
 
         /// <summary>
-        /// 删除版块中指定数目的主题，返回实际删除的数目
+        /// 删除版块中指定数目的主题，返回实际删除的数目，失败时为 -1
         /// </summary>
         public abstract int DeleteForumThreads(int forumID, int deleteCount);
 
         /// <summary>
-        /// 移动版块中指定数目的主题，返回实际移动的数目
+        /// 移动版块中指定数目的主题，返回实际移动的数目，失败时为 -1
         /// </summary>
         public abstract int MoveForumThreads(int oldForumID, int newForumID, int moveCount);
 
