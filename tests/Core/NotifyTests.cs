@@ -103,6 +103,10 @@ namespace QuanoMex.Tests
                 new ClubJoinNotify(5, "张三", 7, "摄影", true).Content);
             Assert.StartsWith("<a href=\"/space/5\" target=\"_blank\">&lt;b&gt;</a> 申请成为群组“<a href=\"/club/7\" target=\"_blank\">a&amp;b</a>”",
                 new ClubPetitionManagerNotify(5, "<b>", 7, "a&b").Content);
+            Assert.Equal("<a href=\"/space/5\" target=\"_blank\">&lt;b&gt;</a> 加入了群组“<a href=\"/club/7\" target=\"_blank\">a&amp;b</a>”",
+                new ClubJoinNotify(5, "<b>", 7, "a&b", false).Content);
+            Assert.Equal("您已被管理员 <a href=\"/space/5\" target=\"_blank\">&lt;b&gt;</a> 请出群组 “<a href=\"/club/7\" target=\"_blank\">a&amp;b</a>”",
+                new ClubRemoveMemberNotify(5, "<b>", 7, "a&b").Content);
         }
 
         [Fact]

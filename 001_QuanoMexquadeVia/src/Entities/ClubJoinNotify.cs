@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using QuanoMex.quadeVia.DataAccess;
 using QuanoMex.quadeVia.Enums;
 
@@ -40,12 +41,12 @@ namespace QuanoMex.quadeVia.Entities
                 if (IsPetition == "1")
                 {
                     return string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a> 申请加入群组“<a href=\"{2}\" target=\"_blank\">{3}</a>”",
-                    BbsRouter.GetUrl("space/" + JoinUserID), JoinUserName, BbsRouter.GetUrl("club/" + ClubID), ClubName);
+                    BbsRouter.GetUrl("space/" + JoinUserID), HttpUtility.HtmlEncode(JoinUserName), BbsRouter.GetUrl("club/" + ClubID), HttpUtility.HtmlEncode(ClubName));
                 }
                 else
                 {
                     return string.Format("<a href=\"{0}\" target=\"_blank\">{1}</a> 加入了群组“<a href=\"{2}\" target=\"_blank\">{3}</a>”",
-                        BbsRouter.GetUrl("space/" + JoinUserID), JoinUserName, BbsRouter.GetUrl("club/" + ClubID), ClubName);
+                        BbsRouter.GetUrl("space/" + JoinUserID), HttpUtility.HtmlEncode(JoinUserName), BbsRouter.GetUrl("club/" + ClubID), HttpUtility.HtmlEncode(ClubName));
                 }
             }
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using QuanoMex.quadeVia.DataAccess;
 using QuanoMex.quadeVia.Enums;
 
@@ -37,7 +38,7 @@ namespace QuanoMex.quadeVia.Entities
             get
             {
                 return string.Format("您已被管理员 <a href=\"{0}\" target=\"_blank\">{1}</a> 请出群组 “<a href=\"{2}\" target=\"_blank\">{3}</a>”",
-                    BbsRouter.GetUrl("space/" + ManagerUserID), ManagerUserName, BbsRouter.GetUrl("club/" + ClubID), ClubName);
+                    BbsRouter.GetUrl("space/" + ManagerUserID), HttpUtility.HtmlEncode(ManagerUserName), BbsRouter.GetUrl("club/" + ClubID), HttpUtility.HtmlEncode(ClubName));
             }
         }
 
