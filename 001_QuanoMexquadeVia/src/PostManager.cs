@@ -672,17 +672,12 @@ namespace QuanoMex.quadeVia
 			else
 			{
 				int count;
-				if (!threadCounts.TryGetValue(forumID, out count))
+				lock (GlobalStickyThreadCountLock)
 				{
-					lock (GlobalStickyThreadCountLock)
+					if (!threadCounts.TryGetValue(forumID, out count))
 					{
-						if (!threadCounts.TryGetValue(forumID, out count))
-						{
-							count = DaoBase<PostDao>.Instance.GetGlobalStickyThreadCount(forumID);
-							threadCounts.Add(forumID, count);
-						}
-						else
-							return count;
+						count = DaoBase<PostDao>.Instance.GetGlobalStickyThreadCount(forumID);
+						threadCounts.Add(forumID, count);
 					}
 				}
 
@@ -695,7 +690,7 @@ namespace QuanoMex.quadeVia
 			Dictionary<int, int> threadCounts;
 			if (CacheUtil.TryGetValue(cacheKey_GlobalStickyThreadCount, out threadCounts))
 			{
-				if (threadCounts.ContainsKey(forumID))
+				lock (GlobalStickyThreadCountLock)
 					threadCounts.Remove(forumID);
 			}
 		}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Web;
 using QuanoMex.quadeVia;
@@ -177,6 +178,27 @@ namespace QuanoMex.Tests
             for (int i = 1; i <= 99; i++)
                 Assert.Equal(i, Bbs3Globals.GetSortNumber(i % 2 == 0 ? "sorttestkey" : "SortTestKey"));
             Assert.Equal(0, Bbs3Globals.GetSortNumber("SortTestKey"));
+        }
+
+        [Fact]
+        public void SortNumbersCountEveryCallOfRequestsThatComeTogether()
+        {
+            const int keys = 50000;
+            List<int>[] numbers = Enumerable.Range(0, keys).Select(k => new List<int>()).ToArray();
+
+            Exception error = Requests.Together(4, r =>
+            {
+                for (int k = 0; k < keys; k++)
+                {
+                    int n = Bbs3Globals.GetSortNumber("TogetherKey" + k);
+                    lock (numbers[k])
+                        numbers[k].Add(n);
+                }
+            });
+
+            Assert.Null(error);
+            foreach (List<int> n in numbers)
+                Assert.Equal(new[] { 0, 1, 2, 3 }, n.OrderBy(i => i));
         }
 
         [Theory]

@@ -194,7 +194,7 @@ namespace QuanoMex.Tests
 
         public override List<Thread> GetThreadsValued(List<int> forumIDs, bool isInForum, int pageIndex, int pageSize, int days) => throw new NotImplementedException();
         public override List<Thread> GetThreadsByPostCreateDate(DateTime postCreateDate) => throw new NotImplementedException();
-        public override int GetGlobalStickyThreadCount(int forumID) => throw new NotImplementedException();
+        public override int GetGlobalStickyThreadCount(int forumID) => GlobalSticky.Count;
         public override List<Thread> GetThreads(int forumID, ThreadType threadType, int pageIndex, int pageSize, bool returnTotalThreads, out int totalThreads) => throw new NotImplementedException();
         public override List<Thread> GetThreadsByThreadCatalogID(int forumID, int threadCatalogID, int pageIndex, int pageSize, int totalThreads) => throw new NotImplementedException();
         public override List<Thread> GetValuedThreads(int forumID, int pageIndex, int pageSize, bool returnTotalThreads, out int totalThreads) => throw new NotImplementedException();
@@ -220,5 +220,30 @@ namespace QuanoMex.Tests
         public List<Operation> Logs = new List<Operation>();
 
         public override void LogOperation(Operation operation) => Logs.Add(operation);
+    }
+
+    public static class Requests
+    {
+        // Runs request(0) to request(count - 1) on threads of their own, started together; gives the first exception.
+        public static Exception Together(int count, Action<int> request)
+        {
+            Exception error = null;
+            System.Threading.Barrier start = new System.Threading.Barrier(count);
+            List<System.Threading.Thread> threads = Enumerable.Range(0, count).Select(i => new System.Threading.Thread(() =>
+            {
+                start.SignalAndWait();
+                try
+                {
+                    request(i);
+                }
+                catch (Exception e)
+                {
+                    error = error ?? e;
+                }
+            })).ToList();
+            threads.ForEach(thread => thread.Start());
+            threads.ForEach(thread => thread.Join());
+            return error;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuanoMex.quadeVia;
@@ -19,6 +20,27 @@ namespace QuanoMex.Tests
         void HideForumFromGuests(int forumID)
         {
             AllSettings.Current.ForumPermissionSet.Nodes[forumID] = new ForumPermissionSetNode { GuestActions = new List<ForumPermissionSetNode.Action>() };
+        }
+
+        [Fact]
+        public void GlobalStickyCountsHoldWhileRequestsReadAndDropThemTogether()
+        {
+            Posts.GlobalSticky.Add(9);
+            int wrong = 0;
+
+            Exception error = Requests.Together(4, r =>
+            {
+                for (int forumID = 1; forumID <= 50000; forumID++)
+                {
+                    if (PostManager.GetGlobalStickyThreadCount(forumID) != 1)
+                        System.Threading.Interlocked.Increment(ref wrong);
+                    if (r % 2 == 0)
+                        PostManager.RemoveGlobalStickyThreadCountCache(forumID);
+                }
+            });
+
+            Assert.Null(error);
+            Assert.Equal(0, wrong);
         }
 
         [Fact]

@@ -412,15 +412,18 @@ namespace QuanoMex.quadeVia.Common
             // The counter is kept per key, ignoring case. The first call returns 0, later calls
             // count up to 99, and the next call wraps back to 0.
             int nowCount;
-            if (sortNumbers.TryGetValue(key, out nowCount))
+            lock (sortNumbers)
             {
-                if (nowCount >= 99) nowCount = 0;
-                else nowCount++;
-                sortNumbers[key] = nowCount;
-                return nowCount;
+                if (sortNumbers.TryGetValue(key, out nowCount))
+                {
+                    if (nowCount >= 99) nowCount = 0;
+                    else nowCount++;
+                    sortNumbers[key] = nowCount;
+                    return nowCount;
+                }
+                sortNumbers.Add(key, 0);
+                return 0;
             }
-            sortNumbers.Add(key, 0);
-            return 0;
         }
 
         private static Dictionary<string, int> sortNumbers = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);

@@ -8,6 +8,7 @@ namespace QuanoMex.quadeVia.Common
     {
         #region 通用的枚举值提示文字
         private static Dictionary<string, string> _TextDictionary;
+        private static readonly object _TextDictionaryLock = new object();
 
         public static string GetText<T>(T status) where T : struct
         {
@@ -18,8 +19,11 @@ namespace QuanoMex.quadeVia.Common
 
         public static string GetText(string key)
         {
-            if (_TextDictionary == null)
-                Set();
+            lock (_TextDictionaryLock)
+            {
+                if (_TextDictionary == null)
+                    Set();
+            }
 
             string t;
             if (_TextDictionary.TryGetValue(key, out t))
