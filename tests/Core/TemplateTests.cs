@@ -37,8 +37,8 @@ namespace QuanoMex.Tests
         [Theory]
         [InlineData("<!--[loop $item in $list]-->$item<!--[/loop]-->",
             "<% LoopIndex = 0 %><% For Each item In list %><%=item%><% LoopIndex = LoopIndex + 1 %><% Next %>")]
-        [InlineData("<!--#loop $list $item--><!--#break f--><!--#/loop-->",
-            "<% LoopIndex = 0 %><% For Each item In list %> <% Exit f %><% LoopIndex = LoopIndex + 1 %><% Next %>")]
+        [InlineData("<!--#loop $list $item--><!--#break for--><!--#/loop-->",
+            "<% LoopIndex = 0 %><% For Each item In list %> <% Exit for %><% LoopIndex = LoopIndex + 1 %><% Next %>")]
         [InlineData("<!--#if $a == 1 && $b || $c-->x<!--#else if $d-->y<!--#else-->z<!--#/if-->",
             "<% If a = 1  And  b  Or  c Then %>x<% Else If d Then %>y<% Else %>z<% End If %>")]
         [InlineData("<!--[if $s == \"$&&\"]-->x<!--[/if]-->", "<% If s = \"$&&\" Then %>x<% End If %>")]

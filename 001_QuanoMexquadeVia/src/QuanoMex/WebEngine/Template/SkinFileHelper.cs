@@ -31,7 +31,7 @@ namespace QuanoMex.WebEngine.Template
         private static readonly Regex regex_loop_begin2 = new Regex(@"<!--\s*#loop\s*\{\s*\$([^{}]*)\s*}\s*\$([a-zA-Z_][\w.]*)\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         private static readonly Regex regex_loop_begin_v40 = new Regex(@"<!--\s*\[\s*loop\s*\$([a-zA-Z_][\w.\(\)]*)\s*in\s*\$([a-zA-Z_][\w.]*)\s*\]\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
         private static readonly Regex regex_loop_end = new Regex(@"<!--\s*(#|\[)\/\s*loop\s*\]?\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-        private static readonly Regex regex_break = new Regex(@"<!--\s*#break\s*([a-zA-Z_])\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        private static readonly Regex regex_break = new Regex(@"<!--\s*#break\s*([a-zA-Z_]+)\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
         private static readonly Regex regex_if_begin = new Regex(@"<!--\s*(#|\[)\s*if\s+(.+?)\s*\]?\s*-->", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 
@@ -320,7 +320,7 @@ namespace QuanoMex.WebEngine.Template
                     {
                         sbTempJsSrc.Append("\r\n" + string.Format(jsSrcTemp, im.Groups[1].Value));
                     }
-                    content = regex_AutoOptimize2.Replace(content, "");
+                    content = content.Replace(m.Value, "");
                 }
 
                 #endregion
@@ -349,7 +349,7 @@ namespace QuanoMex.WebEngine.Template
                     {
                         sbTempCss.Append(im.Groups[1].Value);
                     }
-                    content = regex_AutoOptimize2.Replace(content, "");
+                    content = content.Replace(m.Value, "");
                 }
 
                 #endregion
@@ -373,7 +373,7 @@ namespace QuanoMex.WebEngine.Template
                     {
                         sbTempFootCss.Append(im.Groups[1].Value);
                     }
-                    content = regex_AutoOptimize2.Replace(content, "");
+                    content = content.Replace(m.Value, "");
                 }
 
                 #endregion
@@ -478,10 +478,7 @@ namespace QuanoMex.WebEngine.Template
                         outputTag = pvalue.ToLower();
                         break;
                     default:
-                        if (htmlAttribute == string.Empty)
-                            htmlAttribute += pname + "=\"" + pvalue + "\"";
-                        else
-                            htmlAttribute += " " + pname + "=\"" + pvalue + "\"";
+                        htmlAttribute += " " + pname + "=\"" + pvalue + "\"";
                         break;
                 }
             }
@@ -501,7 +498,7 @@ namespace QuanoMex.WebEngine.Template
             outputStr.Append("<");
             outputStr.Append(outputTag);
             outputStr.Append(" id=\"ajaxpanel_{0}\"");
-            outputStr.Append(htmlAttribute);
+            outputStr.Append(htmlAttribute.Replace("{", "{{").Replace("}", "}}"));
             outputStr.Append(">");
 
             if (fullNameOnly)
