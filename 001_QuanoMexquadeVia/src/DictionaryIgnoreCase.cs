@@ -13,8 +13,8 @@ namespace QuanoMex.quadeVia
 
         public int GetHashCode(string obj)
         {
-            // Lowercasing makes keys that differ only in case hash alike, as Equals requires.
-            return obj.ToLower().GetHashCode();
+            // Keys that differ only in case hash alike under the same ordinal rule that Equals uses.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(obj);
         }
     }
 }

@@ -670,6 +670,8 @@ namespace QuanoMex.quadeVia
             Dictionary<int, int> userPostCount = new Dictionary<int, int>();
             foreach (Post post in posts)
             {
+                if (!postIdentities.Contains(post.PostID))
+                    continue;
                 if (userPostCount.ContainsKey(post.UserID))
                     userPostCount[post.UserID] += 1;
                 else
