@@ -28,7 +28,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="forumID">板块ID</param>
 		public static void clearTopThreadIdentitiesCache(int forumID)
 		{
-			string key = string.Format("quadeVia_TopThreadIdentities-{0}-{1}", forumID, 300);
+			string key = string.Format(Common.BbsConst.CacheKey_TopThreadIdentities, forumID, Common.BbsConst.CacheTopThreadsCount);
 			CacheUtil.Remove(key);
 		}
 		/// <summary>
@@ -50,7 +50,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="threadID">指定板块帖子</param>
 		public static void tryClearTopThreadIdentitiesCache(int forumID, int threadID)
 		{
-			string key = string.Format("quadeVia_TopThreadIdentities-{0}-{1}", forumID, 300);
+			string key = string.Format(Common.BbsConst.CacheKey_TopThreadIdentities, forumID, Common.BbsConst.CacheTopThreadsCount);
 			List<int> threadIdentities;
 
 			if (CacheUtil.TryGetValue(key, out threadIdentities) && threadIdentities.Contains(threadID))
@@ -70,7 +70,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="threadIdentities">指定板块帖子</param>
 		public static void tryClearTopThreadIdentitiesCache(int forumID, List<int> threadIdentities)
 		{
-			string key = string.Format("quadeVia_TopThreadIdentities-{0}-{1}", forumID, 300);
+			string key = string.Format(Common.BbsConst.CacheKey_TopThreadIdentities, forumID, Common.BbsConst.CacheTopThreadsCount);
 			List<int> cacheThreadIdentities;
 			if (CacheUtil.TryGetValue(key, out cacheThreadIdentities))
 			{
@@ -89,7 +89,7 @@ namespace QuanoMex.quadeVia
 		/// </summary>
 		public static void clearGlobalStickyCache()
 		{
-			string key = "quadeVia_AlwaysTopThreads";
+			string key = Common.BbsConst.CacheKey_AlwaysTopThreads;
 			CacheUtil.Remove(key);
 		}
 		/// <summary>
@@ -98,7 +98,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="threadID">指定帖子id</param>
 		public static void tryClearGlobalStickyCache(int threadID)
 		{
-			string key = "quadeVia_AlwaysTopThreads";
+			string key = Common.BbsConst.CacheKey_AlwaysTopThreads;
 			List<int> threadIdentities;
 
 			if (CacheUtil.TryGetValue(key, out threadIdentities) && threadIdentities.Contains(threadID))
@@ -110,7 +110,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="threadIdentities">指定帖子id列表</param>
 		public static void tryClearGlobalStickyCache(List<int> threadIdentities)
 		{
-			string key = "quadeVia_AlwaysTopThreads";
+			string key = Common.BbsConst.CacheKey_AlwaysTopThreads;
 			List<int> tIdentities;
 			if (CacheUtil.TryGetValue(key, out tIdentities))
 			{
@@ -135,7 +135,7 @@ namespace QuanoMex.quadeVia
 			string key;
 			foreach (int threadID in threadIdentities)
 			{
-				key = string.Format("quadeVia_Thread-{0}", threadID);
+				key = string.Format(Common.BbsConst.CacheKey_Thread, threadID);
 				CacheUtil.Remove(key);
 			}
 		}
@@ -145,7 +145,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="threadID">帖子ID</param>
 		public static void clearThreadCache(int threadID)
 		{
-			string key = string.Format("quadeVia_Thread-{0}", threadID);
+			string key = string.Format(Common.BbsConst.CacheKey_Thread, threadID);
 			CacheUtil.Remove(key);
 		}
 
@@ -157,7 +157,7 @@ namespace QuanoMex.quadeVia
 		/// <returns></returns>
 		public static bool TryGetThreadFromCache(int threadID, out Thread thread)
 		{
-			string key = string.Format("quadeVia_Thread-{0}", threadID);
+			string key = string.Format(Common.BbsConst.CacheKey_Thread, threadID);
 			return CacheUtil.TryGetValue(key, out thread);
 		}
 
@@ -167,7 +167,7 @@ namespace QuanoMex.quadeVia
 		/// <param name="thread"></param>
 		private static void setThreadCache(Thread thread)
 		{
-			string key = string.Format("quadeVia_Thread-{0}", thread.ThreadID);
+			string key = string.Format(Common.BbsConst.CacheKey_Thread, thread.ThreadID);
 			CacheUtil.Set(key, thread);
 		}
 		/// <summary>
@@ -177,13 +177,13 @@ namespace QuanoMex.quadeVia
 		/// <returns></returns>
 		public static List<int> GetTopThreadIdentities(int forumID)
 		{
-			string key = string.Format("quadeVia_TopThreadIdentities-{0}-{1}", forumID, 300);
+			string key = string.Format(Common.BbsConst.CacheKey_TopThreadIdentities, forumID, Common.BbsConst.CacheTopThreadsCount);
 			List<int> threadIdentities;
 			if (!CacheUtil.TryGetValue(key, out threadIdentities))
 			{
 				threadIdentities = new List<int>();
 
-				List<Thread> threads = DaoBase<PostDao>.Instance.GetThreads(forumID, ForumManager.GetForum(forumID).TotalThreads, 0, 300);
+				List<Thread> threads = DaoBase<PostDao>.Instance.GetThreads(forumID, ForumManager.GetForum(forumID).TotalThreads, 0, Common.BbsConst.CacheTopThreadsCount);
 				for (int i = 0; i < threads.Count; i++)
 				{
 					Thread thread = threads[i];
@@ -213,19 +213,19 @@ namespace QuanoMex.quadeVia
 			}
 			else
 			{
-				int num = 0;
+				int addedCount = 0;
 
 				foreach (int tid in oldThreadIDs)
 				{
 					//如果为置顶则必须放至最前
 					if (isSticky)
 					{
-						if (num == 0)
+						if (addedCount == 0)
 						{
 							newThreadIDs.Add(threadID);
-							num++;
+							addedCount++;
 						}
-						if (num == 300)
+						if (addedCount == Common.BbsConst.CacheTopThreadsCount)
 							break;
 					}
 					else
@@ -237,8 +237,8 @@ namespace QuanoMex.quadeVia
 							{
 								finded = true;
 								newThreadIDs.Add(threadID);
-								num++;
-								if (num == 300)
+								addedCount++;
+								if (addedCount == Common.BbsConst.CacheTopThreadsCount)
 									break;
 							}
 						}
@@ -247,15 +247,15 @@ namespace QuanoMex.quadeVia
 					if (tid != threadID)
 					{
 						newThreadIDs.Add(tid);
-						num++;
+						addedCount++;
 					}
 
-					if (num == 300)
+					if (addedCount == Common.BbsConst.CacheTopThreadsCount)
 						break;
 				}
 			}
 
-			string key = string.Format("quadeVia_TopThreadIdentities-{0}-{1}", forumID, 300);
+			string key = string.Format(Common.BbsConst.CacheKey_TopThreadIdentities, forumID, Common.BbsConst.CacheTopThreadsCount);
 			CacheUtil.Set(key, newThreadIDs, CacheTime.Default, CacheExpiresType.Absolute);
 		}
 		#endregion
@@ -298,9 +298,9 @@ namespace QuanoMex.quadeVia
 		public static List<Thread> GetThreadsValued(int pageIndex, int pageSize, int days)
 		{
 			bool isAllForum;
-			List<int> ForumIDs2;
+			List<int> noPermissionForumIDs;
 
-			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out ForumIDs2);
+			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out noPermissionForumIDs);
 			if (ForumIDs.Count == 0)
 				return new List<Thread>();
 
@@ -312,9 +312,9 @@ namespace QuanoMex.quadeVia
 			else
 			{
 				//取最短的列表以提高效率
-				if (ForumIDs.Count > ForumIDs2.Count)
+				if (ForumIDs.Count > noPermissionForumIDs.Count)
 				{
-					ForumIDs = ForumIDs2;
+					ForumIDs = noPermissionForumIDs;
 					isInForum = false;
 				}
 			}
@@ -364,12 +364,12 @@ namespace QuanoMex.quadeVia
 		public static List<Thread> GetThreadsHot(int? forumID, int pageIndex, int pageSize, int days, bool isAllForum)
 		{
 			List<int> ForumIDs = new List<int>();
-			List<int> ForumIDs2;
+			List<int> noPermissionForumIDs;
 			bool isInForum = true;
 
 			if (!isAllForum)
 			{
-				ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out ForumIDs2);
+				ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out noPermissionForumIDs);
 				if (ForumIDs.Count == 0 || forumID != null && !ForumIDs.Contains(forumID.Value))
 					return new List<Thread>();
 
@@ -383,9 +383,9 @@ namespace QuanoMex.quadeVia
 					if (forumID == null)
 					{
 						//取最短的列表以提高效率
-						if (ForumIDs.Count > ForumIDs2.Count)
+						if (ForumIDs.Count > noPermissionForumIDs.Count)
 						{
-							ForumIDs = ForumIDs2;
+							ForumIDs = noPermissionForumIDs;
 							isInForum = false;
 						}
 					}
@@ -416,8 +416,8 @@ namespace QuanoMex.quadeVia
 			totalThreads = 0;
 
 			bool isAllForum;
-			List<int> ForumIDs2;
-			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out ForumIDs2);
+			List<int> noPermissionForumIDs;
+			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out noPermissionForumIDs);
 			if (ForumIDs.Count == 0)
 				return new List<Thread>();
 
@@ -430,10 +430,10 @@ namespace QuanoMex.quadeVia
 			else
 			{
 				//取最短的列表以提高效率
-				if (ForumIDs.Count > ForumIDs2.Count)
+				if (ForumIDs.Count > noPermissionForumIDs.Count)
 				{
 					isInForum = false;
-					ForumIDs = ForumIDs2;
+					ForumIDs = noPermissionForumIDs;
 				}
 			}
 
@@ -462,9 +462,9 @@ namespace QuanoMex.quadeVia
 		/// <returns></returns>
 		public static List<Thread> GetThreadsByCreateDate(int? forumId, int pageIndex, int pageSize)
 		{
-			int repliedUserID = 0;
+			int totalThreads = 0;
 
-			return GetThreadsByCreateDate(forumId, pageIndex, pageSize, out repliedUserID);
+			return GetThreadsByCreateDate(forumId, pageIndex, pageSize, out totalThreads);
 		}
 
 		/// <summary>
@@ -489,8 +489,8 @@ namespace QuanoMex.quadeVia
 			totalThreads = 0;
 
 			bool isAllForum;
-			List<int> ForumIDs2;
-			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out ForumIDs2);
+			List<int> noPermissionForumIDs;
+			List<int> ForumIDs = ForumManager.GetCanVisitThreadsForumIDs(out isAllForum, out noPermissionForumIDs);
 			bool isInForum = true;
 
 			if (ForumID > 0)
@@ -516,10 +516,10 @@ namespace QuanoMex.quadeVia
 				else
 				{
 					//取最短的列表以提高效率
-					if (ForumIDs.Count > ForumIDs2.Count)
+					if (ForumIDs.Count > noPermissionForumIDs.Count)
 					{
 						isInForum = false;
-						ForumIDs = ForumIDs2;
+						ForumIDs = noPermissionForumIDs;
 					}
 				}
 			}
@@ -606,7 +606,7 @@ namespace QuanoMex.quadeVia
 			int startPos = pageIndex * pageSize;
 			int endPos = startPos + pageSize;
 			List<Thread> threads = null;
-			if (endPos <= 300)
+			if (endPos <= Common.BbsConst.CacheTopThreadsCount)
 			{
 				List<int> threadIdentities = PostManager.GetTopThreadIdentities(forumID);
 				List<int> temp;
@@ -642,7 +642,7 @@ namespace QuanoMex.quadeVia
 		/// <returns></returns>
 		public static List<int> GetGlobalStickyThreadIdentities()
 		{
-			string key = "quadeVia_AlwaysTopThreads";
+			string key = Common.BbsConst.CacheKey_AlwaysTopThreads;
 			if (CacheUtil.Contains(key))
 				return CacheUtil.Get<List<int>>(key);
 
@@ -777,8 +777,7 @@ namespace QuanoMex.quadeVia
 		/// <returns></returns>
 		public static List<Thread> GetThreads(List<int> threadIdentities)
 		{
-			List<Thread> list = GetThreads(threadIdentities, false);
-			return list;
+			return GetThreads(threadIdentities, false);
 		}
 
 		/// <summary>

@@ -58,9 +58,9 @@ namespace QuanoMex.quadeVia
                         int interval = setting.UpdateOwnPostIntervals.GetValue(userID);
                         if (interval != 0)
                         {
-                            if (post.CreateDate < DateTimeUtil.Now.AddSeconds((-interval)))
+                            if (post.CreateDate < DateTimeUtil.Now.AddSeconds(-interval))
                             {
-                                BOBase<PostBO>.Instance.ThrowError<OverUpdatePostIntervalsError>(new OverUpdatePostIntervalsError(interval));
+                                BOBase<PostBO>.Instance.ThrowError(new OverUpdatePostIntervalsError(interval));
                                 return CreateUpdatePostStatus.UnknownError;
                             }
                         }
@@ -203,9 +203,9 @@ namespace QuanoMex.quadeVia
 
             Thread oldThread;
             List<Post> posts;
-            int pageCount;
+            int repliesCount;
 
-            GetThread(threadID, false, 0, 1, false, false, out oldThread, out posts, out pageCount);
+            GetThread(threadID, false, 0, 1, false, false, out oldThread, out posts, out repliesCount);
 
             if (oldThread == null)
                 return CreateUpdatePostStatus.ThreadNotExists;
@@ -231,9 +231,9 @@ namespace QuanoMex.quadeVia
                         int interval = setting.UpdateOwnPostIntervals.GetValue(userID);
                         if (interval != 0)
                         {
-                            if (oldThread.CreateDate < DateTimeUtil.Now.AddSeconds((-interval)))
+                            if (oldThread.CreateDate < DateTimeUtil.Now.AddSeconds(-interval))
                             {
-                                BOBase<PostBO>.Instance.ThrowError<OverUpdatePostIntervalsError>(new OverUpdatePostIntervalsError(interval));
+                                BOBase<PostBO>.Instance.ThrowError(new OverUpdatePostIntervalsError(interval));
                                 return CreateUpdatePostStatus.UnknownError;
                             }
                         }
@@ -301,10 +301,9 @@ namespace QuanoMex.quadeVia
                     TempUploadFileCollection tempUploadFiles = null;
 
                     #region 更新点数
-                    ForumPointType type = ForumPointType.CreateThread;
                     if (PointActionBase<ForumPointAction, ForumPointType, ForumPointValueType>.Instance.UpdateUserPoint(
                         post.UserID,
-                        type,
+                        ForumPointType.CreateThread,
                         1,
                         postIsApproved,
                         forum.ForumID,
@@ -358,10 +357,10 @@ namespace QuanoMex.quadeVia
                     status = ProcessAttachments(userID, post, true, true, out tempUploadFiles);
                     if (status == CreateUpdatePostStatus.Success)
                     {
-                        List<int> postUserIDs2;
-                        Dictionary<string, int> userExtendedFieldPostCountChange2;
-                        status = DaoBase<PostDao>.Instance.UpdateThread(threadID, threadCatalogID, price, post, out postUserIDs2, out userExtendedFieldPostCountChange2);
-                        if (status == CreateUpdatePostStatus.Success && !ProcessPostContentAttachTag(post.PostID, post, postUserIDs2, userExtendedFieldPostCountChange2))
+                        List<int> _postUserIDs;
+                        Dictionary<string, int> _userExtendedFieldPostCountChange;
+                        status = DaoBase<PostDao>.Instance.UpdateThread(threadID, threadCatalogID, price, post, out _postUserIDs, out _userExtendedFieldPostCountChange);
+                        if (status == CreateUpdatePostStatus.Success && !ProcessPostContentAttachTag(post.PostID, post, _postUserIDs, _userExtendedFieldPostCountChange))
                             status = CreateUpdatePostStatus.UnknownError;
                     }
 
