@@ -73,11 +73,11 @@ namespace QuanoMex.quadeVia.Common
             string val;
             //获取需要操作的Collection
             if (string.Compare(method, "post", true) == 0)
-                val = (string)HttpContext.Current.Request.Form[formName];
+                val = HttpContext.Current.Request.Form[formName];
             else if (string.Compare(method, "get", true) == 0)
-                val = (string)HttpContext.Current.Request.QueryString[formName];
+                val = HttpContext.Current.Request.QueryString[formName];
             else
-                val = (string)HttpContext.Current.Request[formName];
+                val = HttpContext.Current.Request[formName];
             if (string.IsNullOrEmpty(val))
                 return false;
             val = val.Trim();
@@ -269,11 +269,11 @@ namespace QuanoMex.quadeVia.Common
             string val;
             //获取需要操作的Collection
             if (string.Compare(method, "post", true) == 0)
-                val = (string)HttpContext.Current.Request.Form[formName];
+                val = HttpContext.Current.Request.Form[formName];
             else if (string.Compare(method, "get", true) == 0)
-                val = (string)HttpContext.Current.Request.QueryString[formName];
+                val = HttpContext.Current.Request.QueryString[formName];
             else
-                val = (string)HttpContext.Current.Request[formName];
+                val = HttpContext.Current.Request[formName];
 
             // Whitespace-only values also fall back to the default after trimming.
             if (string.IsNullOrEmpty(val))
@@ -300,11 +300,11 @@ namespace QuanoMex.quadeVia.Common
             string val;
             //获取需要操作的Collection
             if (string.Compare(method, "post", true) == 0)
-                val = (string)HttpContext.Current.Request.Form[formName];
+                val = HttpContext.Current.Request.Form[formName];
             else if (string.Compare(method, "get", true) == 0)
-                val = (string)HttpContext.Current.Request.QueryString[formName];
+                val = HttpContext.Current.Request.QueryString[formName];
             else
-                val = (string)HttpContext.Current.Request[formName];
+                val = HttpContext.Current.Request[formName];
 
             if (string.IsNullOrEmpty(val))
                 return defaultValue;
@@ -330,11 +330,11 @@ namespace QuanoMex.quadeVia.Common
             string val;
             //获取需要操作的Collection
             if (string.Compare(method, "post", true) == 0)
-                val = (string)HttpContext.Current.Request.Form[formName];
+                val = HttpContext.Current.Request.Form[formName];
             else if (string.Compare(method, "get", true) == 0)
-                val = (string)HttpContext.Current.Request.QueryString[formName];
+                val = HttpContext.Current.Request.QueryString[formName];
             else
-                val = (string)HttpContext.Current.Request[formName];
+                val = HttpContext.Current.Request[formName];
             if (val == null)
                 return defaultValue;
             return val;
@@ -351,20 +351,20 @@ namespace QuanoMex.quadeVia.Common
             // This returns the first posted key, in form order, whose name contains likeFormName.
             // When containString is not empty, the key must also contain containString. If nothing
             // matches, the result is an empty string.
-            string[] NameAllKeys = HttpContext.Current.Request.Form.AllKeys;
-            foreach (string keyName in NameAllKeys)
+            string[] allKeys = HttpContext.Current.Request.Form.AllKeys;
+            foreach (string keyName in allKeys)
             {
                 if (keyName.Contains(likeFormName))
                 {
                     if (containString == string.Empty)
                     {
-                        return (string)HttpContext.Current.Request.Form[keyName];
+                        return HttpContext.Current.Request.Form[keyName];
                     }
                     else
                     {
                         if (keyName.Contains(containString))
                         {
-                            return (string)HttpContext.Current.Request.Form[keyName];
+                            return HttpContext.Current.Request.Form[keyName];
                         }
                     }
                 }
@@ -465,8 +465,7 @@ namespace QuanoMex.quadeVia.Common
         {
             // Leading and trailing commas are stripped, and entries that are not integers are
             // skipped. For example, ",1,x,3," gives [1, 3]. The input must not be null.
-            string tmp = identitiesString.Trim(',');
-            string[] strArray = tmp.Split(',');
+            string[] strArray = identitiesString.Trim(',').Split(',');
             List<int> result = new List<int>();
             int i;
             foreach (string str in strArray)
@@ -497,9 +496,9 @@ namespace QuanoMex.quadeVia.Common
                 return new int[0];
             else
             {
-                int[] result1 = new int[j];
-                Array.Copy(result, result1, j);
-                return result1;
+                int[] trimmed = new int[j];
+                Array.Copy(result, trimmed, j);
+                return trimmed;
             }
         }
 
@@ -720,9 +719,9 @@ namespace QuanoMex.quadeVia.Common
             List<T> list = ConvertToList<T>(listString);
             foreach(T item in source)
             {
-                foreach (T item2 in list)
+                foreach (T listItem in list)
                 {
-                    if (item.ToString() == item2.ToString())
+                    if (item.ToString() == listItem.ToString())
                         return true;
                 }
             }

@@ -55,29 +55,28 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
 
             // This stays the script literal null when there are no provinces, so showChildren gets
             // no array map.
-            string names1 = "null";
+            string arrayNames = "null";
             if (Provinces != null && Provinces.Length > 0)
             {
                 // With names "p","c" this yields "arr0:arr_p,arr1:arr_c", which names the script
                 // arrays written in OutputJS mode.
-                names1 = string.Format("{0}{1}{2}",
+                arrayNames = string.Format("{0}{1}{2}",
                     Names.Length > 0 ? "arr0:arr_" + Names[0] : "",
                     Names.Length > 1 ? ",arr1:arr_" + Names[1] : "",
                     Names.Length > 2 ? ",arr2:arr_" + Names[2] : "");
 
                 // With no names the format gives an empty string, which is left unwrapped.
-                if (!string.IsNullOrEmpty(names1))
-                    names1 = "{" + names1 + "}";
+                if (!string.IsNullOrEmpty(arrayNames))
+                    arrayNames = "{" + arrayNames + "}";
             }
 
-            string names2 = "null";
-            names2 = string.Format("{0}{1}{2}",
+            string selectNames = string.Format("{0}{1}{2}",
                 Names.Length > 0 ? "obj0:'" + Names[0] + "'" : "",
                 Names.Length > 1 ? ",obj1:'" + Names[1] + "'" : "",
                 Names.Length > 2 ? ",obj2:'" + Names[2] + "'" : "");
 
-            if (!string.IsNullOrEmpty(names2))
-                names2 = "{" + names2 + "}";
+            if (!string.IsNullOrEmpty(selectNames))
+                selectNames = "{" + selectNames + "}";
 
             if (OutputType == OutputType.Normal)
             {
@@ -108,7 +107,7 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
                 // Only the first select needs onchange when a second level exists; level index 1
                 // is the child to refill.
                 if (Names.Length > 1)
-                    onchange = string.Format("onchange=\"showChildren({0},1,{1})\"", names2, names1);
+                    onchange = string.Format("onchange=\"showChildren({0},1,{1})\"", selectNames, arrayNames);
 
                 // Names must hold at least one entry here, because Names[0] is read without a
                 // length check.
@@ -127,7 +126,7 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
                 if (Names.Length > 1)
                 {
                     if (Names.Length > 2)
-                        onchange = string.Format("onchange=\"showChildren({0},2,{1})\"", names2, names1);
+                        onchange = string.Format("onchange=\"showChildren({0},2,{1})\"", selectNames, arrayNames);
                     else
                         onchange = string.Empty;
 
@@ -160,11 +159,11 @@ namespace QuanoMex.quadeVia.ExtendedFieldControls
                 // The first level is filled by script only when the server did not render the
                 // provinces.
                 if (Names.Length > 0 && Provinces == null)
-                    html += string.Format("\r\nshowChildren({0},0,{1},'{2}');", names2, names1, Values.Length > 0 ? HttpUtility.JavaScriptStringEncode(Values[0]) : "");
+                    html += string.Format("\r\nshowChildren({0},0,{1},'{2}');", selectNames, arrayNames, Values.Length > 0 ? HttpUtility.JavaScriptStringEncode(Values[0]) : "");
                 if (Names.Length > 1)
-                    html += string.Format("\r\nshowChildren({0},1,{1},'{2}');", names2, names1, Values.Length > 1 ? HttpUtility.JavaScriptStringEncode(Values[1]) : "");
+                    html += string.Format("\r\nshowChildren({0},1,{1},'{2}');", selectNames, arrayNames, Values.Length > 1 ? HttpUtility.JavaScriptStringEncode(Values[1]) : "");
                 if (Names.Length > 2)
-                    html += string.Format("\r\nshowChildren({0},2,{1},'{2}');", names2, names1, Values.Length > 2 ? HttpUtility.JavaScriptStringEncode(Values[2]) : "");
+                    html += string.Format("\r\nshowChildren({0},2,{1},'{2}');", selectNames, arrayNames, Values.Length > 2 ? HttpUtility.JavaScriptStringEncode(Values[2]) : "");
 
                 return html.ToString();
             }

@@ -3,7 +3,7 @@ using QuanoMex.WebEngine;
 
 namespace QuanoMex.quadeVia.Templates
 {
-    [TemplatePackageAttribute]
+    [TemplatePackage]
 	public class ExtendedFieldTemplateMembers
     {
     }

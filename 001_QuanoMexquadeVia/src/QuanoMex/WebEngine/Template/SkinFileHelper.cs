@@ -102,7 +102,7 @@ namespace QuanoMex.WebEngine.Template
             dimStrings.Clear();
             Skin theme = TemplateManager.GetSkin(themeID);
             string content = skinContent;
-            string fileFooter_17 = "<%@ Page Language=\"VB\" Inherits=\"" + templateFile.CodeFileInherits + "\" %>";
+            string pageDirective = "<%@ Page Language=\"VB\" Inherits=\"" + templateFile.CodeFileInherits + "\" %>";
             content = "\r\n<%\r\nSubmitFillUsers()\r\n%>" + content;
             content = ReplaceReg(templateFile.FilePath, theme, content, templateFile);
             content = ReplaceAutoOptimize(content);
@@ -116,7 +116,7 @@ namespace QuanoMex.WebEngine.Template
                 }
                 content = sbDim.ToString() + content;
             }
-            content = fileFooter_17 + content.Replace(transferredStr1, "$");
+            content = pageDirective + content.Replace(transferredStr1, "$");
             return content;
         }
 
@@ -451,7 +451,7 @@ namespace QuanoMex.WebEngine.Template
             if (!match.Groups[GN_AJAXPANEL_PARAM].Success)
                 return match.Value;
 
-            string param = match.Groups["param"].Value;
+            string param = match.Groups[GN_AJAXPANEL_PARAM].Value;
             string panelId = null;
             bool ajaxOnly = false;
             bool fullNameOnly = false;
