@@ -109,13 +109,13 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		/// <returns>帖子总数，失败时为 -1</returns>
 		public override int GetForumAllThreadsCount(int forumID)
 		{
-			SqlParameter prams = new SqlParameter("@ForumID", SqlDbType.Int);
-			prams.Value = forumID;
+			SqlParameter param = new SqlParameter("@ForumID", SqlDbType.Int);
+			param.Value = forumID;
 			string cmdText = "SELECT Count(*) FROM [bx_Threads] WITH(NOLOCK) WHERE ForumID=@ForumID";
 
 			try
 			{
-				return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, cmdText, prams));
+				return Convert.ToInt32(SqlHelper.ExecuteScalar(CommandType.Text, cmdText, param));
 			}
 			catch
 			{
@@ -327,15 +327,13 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		{
 			Enums.CreateUpdateForumStatus retdata;
 
-			string _forumIdentities = Bbs3Globals.JoinList(forumIdentities);
-
 			SqlParameter[] parms ={
 									new SqlParameter("@ForumIdentities", SqlDbType.VarChar, 8000),
 									new SqlParameter("@ForumStatus", SqlDbType.TinyInt),
 									new SqlParameter("@ErrorCode", SqlDbType.Int)
 								};
 
-			parms[0].Value = _forumIdentities;
+			parms[0].Value = Bbs3Globals.JoinList(forumIdentities);
 			parms[1].Value = (int)forumStatus;
 			parms[2].Direction = ParameterDirection.ReturnValue;
 

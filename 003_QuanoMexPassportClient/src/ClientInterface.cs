@@ -8,8 +8,6 @@ using System.Xml.Serialization;
 
 using QuanoMex.Passport.Proxy;
 
-using Encoding = System.Text.Encoding;
-
 namespace QuanoMex.Passport.Client
 {
     /// <summary>

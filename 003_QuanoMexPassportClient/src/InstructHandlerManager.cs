@@ -38,7 +38,7 @@ namespace QuanoMex.Passport.Client
         /// <summary>
         /// 进行指令分配处理
         /// </summary>
-        public static void ExecuteInstruct(string key, int instructType, int userID, DateTime instructDateTime, string datas)
+        public static void ExecuteInstruct(string key, int instructType, int targetID, DateTime instructDateTime, string datas)
         {
             //用户中心的指令发送到应用程序后，则指令处理链开始对此指令进行处理
             //指令处理链会对指令类别进行识别，并分配给适当的处理者
@@ -51,7 +51,7 @@ namespace QuanoMex.Passport.Client
 
                 foreach (InstructHandlerBase h in list)
                 {
-                    h.Execute(userID, instructDateTime, datas);
+                    h.Execute(targetID, instructDateTime, datas);
                 }
             }
         } 
