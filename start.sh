@@ -11,7 +11,7 @@ fcgi_port=$((port + 1))
 dotnet build "$root/QuanoMex.sln"
 mkdir -p "$site/bin" "$site/App_Data"
 # one cp per file: a part's output also holds the parts it references
-for dll in "$root"/[0-9][0-9][0-9]_*/bin/Debug/net48/QuanoMex.*.dll; do
+for dll in "$root"/QuanoMex.*/bin/Debug/net48/QuanoMex.*.dll; do
   cp "$dll" "$site/bin/"
 done
 

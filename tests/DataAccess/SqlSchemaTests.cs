@@ -22,7 +22,7 @@ namespace QuanoMex.Tests
         {
             IList<ParseError> errors;
             TSqlFragment script;
-            using (TextReader reader = File.OpenText(RepoFile("002_QuanoMexquadeViaDataAccessSqlSer/sql/schema.sql")))
+            using (TextReader reader = File.OpenText(RepoFile("QuanoMex.quadeVia.DataAccess.SqlServer/sql/schema.sql")))
                 script = new TSql160Parser(true).Parse(reader, out errors);
             Assert.Empty(errors.Select(e => e.Line + ": " + e.Message));
             return ((TSqlScript)script).Batches.SelectMany(b => b.Statements).ToList();
@@ -33,7 +33,7 @@ namespace QuanoMex.Tests
         // " OUTPUT" where the Direction is Output.
         public static IEnumerable<object[]> ForumDaoProcedureCalls()
         {
-            string source = File.ReadAllText(RepoFile("002_QuanoMexquadeViaDataAccessSqlSer/src/ForumDao.cs"));
+            string source = File.ReadAllText(RepoFile("QuanoMex.quadeVia.DataAccess.SqlServer/src/ForumDao.cs"));
             foreach (string method in Regex.Split(source, @"public override "))
             {
                 Match procedure = Regex.Match(method, @"SqlHelper\.Execute\w+\((?:CommandType\.StoredProcedure,\s*)?""(bx_\w+)""");
