@@ -88,23 +88,9 @@ namespace QuanoMex.quadeVia
             Dictionary<int, Dictionary<int, ThreadCatalog>> catalogsInForums;
             if (!CacheUtil.TryGetValue(BbsConst.CacheKey_ThreadCatalogsInForums, out catalogsInForums))
             {
-                Dictionary<int, ThreadCatalog> allCatalogs;
-                if (!CacheUtil.TryGetValue(BbsConst.CacheKey_AllThreadCatalogs, out allCatalogs))
-                {
-                    allCatalogs = DaoBase<ForumDao>.Instance.GetAllThreadCatalogs();
-                    CacheUtil.Set(BbsConst.CacheKey_AllThreadCatalogs, allCatalogs);
-                }
-
                 catalogsInForums = new Dictionary<int, Dictionary<int, ThreadCatalog>>();
                 foreach (ForumThreadCatalog catalog in DaoBase<ForumDao>.Instance.GetThreadCatalogsInForums())
                 {
-                    ThreadCatalog threadCatalog;
-                    if (allCatalogs.TryGetValue(catalog.ThreadCatalogID, out threadCatalog))
-                    {
-                        catalog.ThreadCatalogName = threadCatalog.ThreadCatalogName;
-                        catalog.LogoUrl = threadCatalog.LogoUrl;
-                    }
-
                     if (!catalogsInForums.ContainsKey(catalog.ForumID))
                         catalogsInForums.Add(catalog.ForumID, new Dictionary<int, ThreadCatalog>());
                     catalogsInForums[catalog.ForumID][catalog.ThreadCatalogID] = catalog;

@@ -436,7 +436,7 @@ namespace QuanoMex.quadeVia
         /// </summary>
         public static Post GetPost(int postID)
         {
-            List<Post> posts = GetPosts(new List<int>(new int[] { postID }));
+            List<Post> posts = GetPosts(new List<int> { postID });
             if (posts.Count == 0)
                 return null;
             return posts[0];
@@ -549,8 +549,7 @@ namespace QuanoMex.quadeVia
         /// </summary>
         public static void GetUnapprovedPostThread(int threadID, int pageIndex, int pageSize, out Thread thread, out List<Post> posts, out int postCount)
         {
-            thread = GetThread(threadID);
-            posts = DaoBase<PostDao>.Instance.GetPosts(threadID, false, 0, pageIndex, pageSize, out postCount);
+            GetThread(threadID, false, pageIndex, pageSize, false, true, out thread, out posts, out postCount);
         }
         #endregion
 
