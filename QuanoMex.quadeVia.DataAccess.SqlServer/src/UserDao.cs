@@ -19,7 +19,7 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		{
 			using (SqlQuery query = new SqlQuery())
 			{
-				query.CommandText = "SELECT [UserID], [Username], [Points] FROM [bx_Users] WHERE [UserID] = @UserID;";
+				query.CommandText = "SELECT [Username], [Points] FROM [bx_Users] WHERE [UserID] = @UserID;";
 				query.CreateParameter<int>("@UserID", userID, SqlDbType.Int);
 
 				using (XSqlDataReader reader = query.ExecuteReader())
@@ -59,7 +59,6 @@ namespace QuanoMex.quadeVia.DataAccess.SqlServer
 		private static User ReadUser(DataReaderWrap wrap)
 		{
 			User user = new User();
-			user.UserID = wrap.Get<int>("UserID");
 			user.Name = wrap.Get<string>("Username");
 			user.Points = wrap.Get<int>("Points");
 			return user;

@@ -77,7 +77,7 @@ namespace QuanoMex.Tests
 
         protected void AddUser(int userID, int points)
         {
-            Users.Users[userID] = new User { UserID = userID, Name = "user" + userID, Points = points };
+            Users.Users[userID] = new User { Name = "user" + userID, Points = points };
         }
     }
 
@@ -207,7 +207,7 @@ namespace QuanoMex.Tests
     {
         public Dictionary<int, User> Users = new Dictionary<int, User>();
 
-        public override User GetUser(int userID) => Users.TryGetValue(userID, out User user) ? new User { UserID = user.UserID, Name = user.Name, Points = user.Points } : null;
+        public override User GetUser(int userID) => Users.TryGetValue(userID, out User user) ? new User { Name = user.Name, Points = user.Points } : null;
         public override void UpdateUserPoints(Dictionary<int, int> userPoints)
         {
             foreach (KeyValuePair<int, int> change in userPoints)

@@ -147,7 +147,7 @@ namespace QuanoMex.quadeVia.DataAccess
         public abstract CreateUpdatePostStatus UpdatePost(Post post, out List<int> postUserIDs, out Dictionary<string, int> userExtendedFieldPostCountChange);
 
         /// <summary>
-        /// 删除版块中主题的这些帖子；isDeleteAnyPost为false时只删除operatorUserID自己的帖子。没有可删除的帖子时为NotExists
+        /// 删除版块中主题的这些帖子；isDeleteAnyPost为false时只删除operatorUserID自己的帖子。没有帖子ID时为Success，有ID而没有可删除的帖子时为NotExists
         /// </summary>
         public abstract DeleteStatus DeletePosts(int forumID, int threadID, List<int> postIDs, int operatorUserID, bool isDeleteAnyPost);
 

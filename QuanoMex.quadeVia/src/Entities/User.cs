@@ -6,11 +6,6 @@ namespace QuanoMex.quadeVia.Entities
     public class User
     {
         /// <summary>
-        /// 用户ID
-        /// </summary>
-        public int UserID { get; set; }
-
-        /// <summary>
         /// 用户名
         /// </summary>
         public string Name { get; set; }
